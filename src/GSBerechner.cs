@@ -15,9 +15,10 @@ namespace GraphicSprite
 		public static bool LineCollisionAbfrage(Point Linie1Start, Point Linie1End, Point Linie2Start, Point Linie2End)
 		{
 			// Dividing nenner by zaehler gives the parameter along the second line where it meets
-			// the infinite first line: 0 at Linie2Start and 1 at Linie2End. Only this one
-			// parameter is tested.
+			// the first line: 0 at Linie2Start and 1 at Linie2End. Dividing nennerLinie1 by zaehler
+			// gives the parameter along the first line. Both must lie in [0, 1].
 			int nenner = (Linie1End.X-Linie1Start.X)*(Linie1Start.Y-Linie2Start.Y)+(Linie1End.Y-Linie1Start.Y)*(Linie2Start.X-Linie1Start.X);
+			int nennerLinie1 = (Linie2Start.X-Linie1Start.X)*(Linie2End.Y-Linie2Start.Y)-(Linie2Start.Y-Linie1Start.Y)*(Linie2End.X-Linie2Start.X);
 			int zaehler = (Linie2End.Y - Linie2Start.Y) * (Linie1End.X-Linie1Start.X) - (Linie2End.X - Linie2Start.X) * (Linie1End.Y-Linie1Start.Y);
 
 			double teilstrecke = 0;
@@ -29,7 +30,9 @@ namespace GraphicSprite
 			else
 				return false;
 
-			if(teilstrecke >= 0 && teilstrecke <= 1)
+			double teilstreckeLinie1 = (double)nennerLinie1/zaehler;
+
+			if(teilstrecke >= 0 && teilstrecke <= 1 && teilstreckeLinie1 >= 0 && teilstreckeLinie1 <= 1)
 				return true;
 			else
 				return false;
