@@ -79,14 +79,15 @@ namespace GraphicSprite.Tests
 
 				spieler.Onground = false;
 				float y1 = Frame(spieler);
-				Frame(spieler);
-				float y3 = Frame(spieler);
-				float y4 = Frame(spieler);
+				for(int i = 0; i < 10; i++)
+					Frame(spieler);
+				float vorher = spieler.Position.Y;
+				float y = Frame(spieler);
 				Assert.True(y1 > 50);
-				Assert.True(y4 - y3 > y1 - 50);
+				Assert.True(y - vorher > y1 - 50);
 
 				spieler.Onground = true;
-				Assert.Equal(y4, Frame(spieler));
+				Assert.Equal(y, Frame(spieler));
 			}
 		}
 
