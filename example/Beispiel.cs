@@ -57,7 +57,7 @@ namespace Beispiel
 			ClientSize = new Size(640, 480);
 			device = new Device(this);
 
-			boden = new GrafikSprite(0, 440, Textur(640, 40, Color.SaddleBrown), device);
+			boden = new GrafikSprite(320, 460, Textur(640, 40, Color.SaddleBrown), device);
 			spieler = new ObjectSprite(300, 300, Textur(32, 48, Color.RoyalBlue), device, this);
 			spieler.CanJump = true;
 			schussTextur = Textur(8, 4, Color.Gold);
@@ -96,7 +96,7 @@ namespace Beispiel
 
 			if(spieler.Feuert)
 			{
-				Schuss schuss = new Schuss((int)spieler.Position.X + 32, (int)spieler.Position.Y + 20, schussTextur, device);
+				Schuss schuss = new Schuss((int)spieler.Position.X + 20, (int)spieler.Position.Y, schussTextur, device);
 				schuss.Speed = 8;
 				schuss.XZielrichtung = true;
 				schuss.YZielrichtung = false;

@@ -199,7 +199,7 @@ namespace GraphicSprite
 			position = new Vector3(posx,posy,1);
 
 			// Der Mittelpunkt der Textur wird ermittelt
-			center = new Vector3(textureSize.X/2, textureSize.Y/2, 0);
+			center = new Vector3(textureSize.Width/2, textureSize.Height/2, 0);
 		}
 		#endregion
 
@@ -286,9 +286,9 @@ namespace GraphicSprite
 		/// </summary>
 		Rectangle RecFinder()
 		{
-			// The float position is truncated toward zero: (12.9,-3.7) gives the point (12,-3).
+			// Position minus center is truncated toward zero: (12.9,-3.7) gives the point (12,-3).
 			// The size comes from textureSize, so it is empty for sprites built without a texture.
-			Rectangle Ret = new Rectangle(new Point((int)position.X, (int)position.Y), new Size(textureSize.Width, textureSize.Height));
+			Rectangle Ret = new Rectangle(new Point((int)(position.X-center.X), (int)(position.Y-center.Y)), new Size(textureSize.Width, textureSize.Height));
 
 			return Ret;
 		}

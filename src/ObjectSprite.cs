@@ -351,9 +351,9 @@ namespace GraphicSprite
 				else
 				{
 					PhysikFormeln.AllgemeineFormeln.ResetFreeFall();
-					// Touching the ground resets the fall and sets newJump, which InputAuswertung
-					// requires before it starts a jump.
-					newJump = true;
+					// Touching the ground resets the fall and, outside a jump, sets newJump, which
+					// InputAuswertung requires before it starts a jump.
+					if(!jump) newJump = true;
 				}
 			}
 		}
@@ -381,13 +381,16 @@ namespace GraphicSprite
 		private void InputAuswertung()
 		{
 			// A jump starts only if the key is pressed, CanJump is true and newJump has been set
-			// by a landing.
+			// by a landing. Starting it clears newJump.
 			if(input.ReadKeyboard( Kjump ))
 			{
 				if(activateJump)
 				{
 					if(newJump)
+					{
 						jump = true;
+						newJump = false;
+					}
 				}
 			}
 			if(input.ReadKeyboard( Kleft)) { moveLeft = true; } else { moveLeft = false; }

@@ -119,7 +119,6 @@ namespace GraphicSprite.Tests
 				float y = Frame(spieler);
 				Assert.True(spieler.Jump);
 				Assert.True(y < 50);
-				fenster.Loslassen(Keys.Space);
 
 				spieler.Onground = false;
 				uhr.Restart();
@@ -127,7 +126,9 @@ namespace GraphicSprite.Tests
 					y = Frame(spieler);
 				Assert.False(spieler.Jump);
 				Assert.True(y < 50);
+				// Die Taste ist noch gehalten: in der Luft beginnt kein neuer Sprung.
 				Assert.True(Frame(spieler) > y);
+				Assert.False(spieler.Jump);
 			}
 		}
 	}

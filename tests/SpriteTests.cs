@@ -43,10 +43,10 @@ namespace GraphicSprite.Tests
 				Assert.Equal(new Rectangle(0, 0, 4, 3), sprite.TextureSize);
 
 				sprite.Draw();
-				Assert.Equal(Color.White.ToArgb(), backBuffer.GetPixel(10, 20).ToArgb());
-				Assert.Equal(Color.White.ToArgb(), backBuffer.GetPixel(13, 22).ToArgb());
-				Assert.Equal(Color.Black.ToArgb(), backBuffer.GetPixel(14, 20).ToArgb());
-				Assert.Equal(Color.Black.ToArgb(), backBuffer.GetPixel(10, 23).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), backBuffer.GetPixel(8, 19).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), backBuffer.GetPixel(11, 21).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), backBuffer.GetPixel(12, 20).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), backBuffer.GetPixel(8, 22).ToArgb());
 
 				sprite.Sprite.Begin(SpriteFlags.AlphaBlend);
 				sprite.Draw(Color.Red);
@@ -55,7 +55,7 @@ namespace GraphicSprite.Tests
 				sprite.transform(50, 0);
 				sprite.Draw(sprite.Sprite, fenster.Textur(4, 3, Color.Blue), sprite.TextureSize);
 				sprite.Sprite.End();
-				Assert.Equal(Color.Red.ToArgb(), backBuffer.GetPixel(13, 22).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), backBuffer.GetPixel(11, 21).ToArgb());
 				Assert.Equal(Color.White.ToArgb(), backBuffer.GetPixel(60, 20).ToArgb());
 				Assert.Equal(Color.Blue.ToArgb(), backBuffer.GetPixel(110, 20).ToArgb());
 			}
@@ -71,7 +71,7 @@ namespace GraphicSprite.Tests
 				sprite.transform(new Vector2(1, 1));
 				Assert.Equal(16, sprite.Position.X);
 				Assert.Equal(19, sprite.Position.Y);
-				Assert.Equal(new Rectangle(16, 19, 4, 3), sprite.KollisionsRec);
+				Assert.Equal(new Rectangle(14, 18, 4, 3), sprite.KollisionsRec);
 			}
 		}
 
