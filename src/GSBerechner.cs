@@ -14,23 +14,23 @@ namespace GraphicSprite
 		/// </summary>
 		public static bool LineCollisionAbfrage(Point Linie1Start, Point Linie1End, Point Linie2Start, Point Linie2End)
 		{
-			// Dividing nenner by zaehler gives the parameter along the second line where it meets
-			// the first line: 0 at Linie2Start and 1 at Linie2End. Dividing nennerLinie1 by zaehler
+			// Dividing zaehler by nenner gives the parameter along the second line where it meets
+			// the first line: 0 at Linie2Start and 1 at Linie2End. Dividing zaehlerLinie1 by nenner
 			// gives the parameter along the first line. Both must lie in [0, 1].
-			int nenner = (Linie1End.X-Linie1Start.X)*(Linie1Start.Y-Linie2Start.Y)+(Linie1End.Y-Linie1Start.Y)*(Linie2Start.X-Linie1Start.X);
-			int nennerLinie1 = (Linie2Start.X-Linie1Start.X)*(Linie2End.Y-Linie2Start.Y)-(Linie2Start.Y-Linie1Start.Y)*(Linie2End.X-Linie2Start.X);
-			int zaehler = (Linie2End.Y - Linie2Start.Y) * (Linie1End.X-Linie1Start.X) - (Linie2End.X - Linie2Start.X) * (Linie1End.Y-Linie1Start.Y);
+			int zaehler = (Linie1End.X-Linie1Start.X)*(Linie1Start.Y-Linie2Start.Y)+(Linie1End.Y-Linie1Start.Y)*(Linie2Start.X-Linie1Start.X);
+			int zaehlerLinie1 = (Linie2Start.X-Linie1Start.X)*(Linie2End.Y-Linie2Start.Y)-(Linie2Start.Y-Linie1Start.Y)*(Linie2End.X-Linie2Start.X);
+			int nenner = (Linie2End.Y - Linie2Start.Y) * (Linie1End.X-Linie1Start.X) - (Linie2End.X - Linie2Start.X) * (Linie1End.Y-Linie1Start.Y);
 
 			double teilstrecke = 0;
 
-			// A zero zaehler means the lines are parallel or collinear. That counts as no
+			// A zero nenner means the lines are parallel or collinear. That counts as no
 			// collision and also avoids a division by zero.
-			if(zaehler != 0)
-				teilstrecke = (double)nenner/zaehler;
+			if(nenner != 0)
+				teilstrecke = (double)zaehler/nenner;
 			else
 				return false;
 
-			double teilstreckeLinie1 = (double)nennerLinie1/zaehler;
+			double teilstreckeLinie1 = (double)zaehlerLinie1/nenner;
 
 			if(teilstrecke >= 0 && teilstrecke <= 1 && teilstreckeLinie1 >= 0 && teilstreckeLinie1 <= 1)
 				return true;
