@@ -288,9 +288,7 @@ namespace GraphicSprite
 		{
 			// Position minus center is truncated toward zero: (12.9,-3.7) gives the point (12,-3).
 			// The size comes from textureSize, so it is empty for sprites built without a texture.
-			Rectangle Ret = new Rectangle(new Point((int)(position.X-center.X), (int)(position.Y-center.Y)), new Size(textureSize.Width, textureSize.Height));
-
-			return Ret;
+			return new Rectangle(new Point((int)(position.X-center.X), (int)(position.Y-center.Y)), new Size(textureSize.Width, textureSize.Height));
 		}
 		#endregion
 	}

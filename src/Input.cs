@@ -55,9 +55,7 @@ namespace GraphicSprite
 		{
 			// Every call takes a fresh snapshot of the whole keyboard, so several keys checked in
 			// one frame come from separate snapshots.
-			KeyboardState MyKeyboardState = keyb.GetCurrentKeyboardState();
-
-			if(MyKeyboardState[key])
+			if(keyb.GetCurrentKeyboardState()[key])
 				return true;
 			else
 				return false;
